@@ -7,10 +7,18 @@ namespace SprzedazWOkresachTS.Tests
 {
     public class SzczegolyPozycjiTesty
     {
+        /// <summary>
+        /// The amounts of a row, from the first column after the document and its date.
+        /// </summary>
+        static decimal[] Kwoty(DataGridViewRow wiersz, int nPierwsza)
+        {
+            return wiersz.Cells.Cast<DataGridViewCell>().Skip(nPierwsza).Select(k => Liczba(k.Value)).ToArray();
+        }
+
         static decimal[] Razem(DataGridView suma)
         {
             Assert.Equal("Razem", suma.Rows.Cast<DataGridViewRow>().Single().Cells["Dokument"].Value);
-            return suma.Columns.Cast<DataGridViewColumn>().Skip(2).Select(k => Liczba(suma.Rows[0].Cells[k.Index].Value)).ToArray();
+            return Kwoty(suma.Rows[0], 2);
         }
 
         [Fact]
@@ -57,8 +65,7 @@ namespace SprzedazWOkresachTS.Tests
                 // Group 2 holds only sugar.
                 okno.m_strGrupaTwListaIdow = "(2)";
                 okno.RefreshGrid();
-                Assert.Equal(new decimal[] { 10, 50, 30, 40 }, Kolumna(grid, "Ilość").Select(Liczba)
-                    .Concat(new[] { "Wartość netto", "Wartość w cenach zakupu", "Marża" }.Select(k => Liczba(grid.Rows[0].Cells[k].Value))));
+                Assert.Equal(new decimal[] { 10, 50, 30, 40 }, Kwoty(grid.Rows.Cast<DataGridViewRow>().Single(), 3));
                 Assert.Equal(new decimal[] { 10, 50, 30, 40 }, Razem(suma));
             }
         }
