@@ -280,6 +280,12 @@ namespace SprzedazWOkresachTS
 
         private void porownGrid_CellDoubleClick(object sender, DataGridViewCellEventArgs e)
         {
+            // A negative index comes from a double-click on the header row, which holds no document.
+            if (e.RowIndex < 0)
+            {
+                return;
+            }
+
             // Opening a document needs the Sfera object. Without it, only the list is available.
             if(m_Subiekt == null)
             {
