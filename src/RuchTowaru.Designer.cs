@@ -34,8 +34,8 @@ namespace SprzedazWOkresachTS
             this.lblTytul = new System.Windows.Forms.Label();
             this.lblTytul2 = new System.Windows.Forms.Label();
             this.lblCopy = new System.Windows.Forms.LinkLabel();
-            this.linkLabel1 = new System.Windows.Forms.LinkLabel();
-            this.linkLabel2 = new System.Windows.Forms.LinkLabel();
+            this.lblDokumentMagazynowy = new System.Windows.Forms.LinkLabel();
+            this.lblDokumentHandlowy = new System.Windows.Forms.LinkLabel();
             ((System.ComponentModel.ISupportInitialize)(this.porownGrid)).BeginInit();
             this.SuspendLayout();
             // 
@@ -100,37 +100,37 @@ namespace SprzedazWOkresachTS
             this.lblCopy.Text = "Kopiuj do schowka";
             this.lblCopy.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lblCopy_LinkClicked);
             // 
-            // linkLabel1
+            // lblDokumentMagazynowy
             // 
-            this.linkLabel1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.linkLabel1.AutoSize = true;
-            this.linkLabel1.Location = new System.Drawing.Point(200, 390);
-            this.linkLabel1.Name = "linkLabel1";
-            this.linkLabel1.Size = new System.Drawing.Size(151, 13);
-            this.linkLabel1.TabIndex = 33;
-            this.linkLabel1.TabStop = true;
-            this.linkLabel1.Text = "Pokaż dokument magazynowy";
-            this.linkLabel1.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel1_LinkClicked);
+            this.lblDokumentMagazynowy.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.lblDokumentMagazynowy.AutoSize = true;
+            this.lblDokumentMagazynowy.Location = new System.Drawing.Point(200, 390);
+            this.lblDokumentMagazynowy.Name = "lblDokumentMagazynowy";
+            this.lblDokumentMagazynowy.Size = new System.Drawing.Size(151, 13);
+            this.lblDokumentMagazynowy.TabIndex = 33;
+            this.lblDokumentMagazynowy.TabStop = true;
+            this.lblDokumentMagazynowy.Text = "Pokaż dokument magazynowy";
+            this.lblDokumentMagazynowy.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lblDokumentMagazynowy_LinkClicked);
             // 
-            // linkLabel2
+            // lblDokumentHandlowy
             // 
-            this.linkLabel2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.linkLabel2.AutoSize = true;
-            this.linkLabel2.Location = new System.Drawing.Point(388, 390);
-            this.linkLabel2.Name = "linkLabel2";
-            this.linkLabel2.Size = new System.Drawing.Size(135, 13);
-            this.linkLabel2.TabIndex = 34;
-            this.linkLabel2.TabStop = true;
-            this.linkLabel2.Text = "Pokaż dokument handlowy";
-            this.linkLabel2.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.linkLabel2_LinkClicked);
+            this.lblDokumentHandlowy.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
+            this.lblDokumentHandlowy.AutoSize = true;
+            this.lblDokumentHandlowy.Location = new System.Drawing.Point(388, 390);
+            this.lblDokumentHandlowy.Name = "lblDokumentHandlowy";
+            this.lblDokumentHandlowy.Size = new System.Drawing.Size(135, 13);
+            this.lblDokumentHandlowy.TabIndex = 34;
+            this.lblDokumentHandlowy.TabStop = true;
+            this.lblDokumentHandlowy.Text = "Pokaż dokument handlowy";
+            this.lblDokumentHandlowy.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lblDokumentHandlowy_LinkClicked);
             // 
             // RuchTowaru
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(745, 420);
-            this.Controls.Add(this.linkLabel2);
-            this.Controls.Add(this.linkLabel1);
+            this.Controls.Add(this.lblDokumentHandlowy);
+            this.Controls.Add(this.lblDokumentMagazynowy);
             this.Controls.Add(this.lblCopy);
             this.Controls.Add(this.lblTytul2);
             this.Controls.Add(this.lblTytul);
@@ -153,7 +153,7 @@ namespace SprzedazWOkresachTS
         private System.Windows.Forms.Label lblTytul;
         private System.Windows.Forms.Label lblTytul2;
         private System.Windows.Forms.LinkLabel lblCopy;
-        private System.Windows.Forms.LinkLabel linkLabel1;
-        private System.Windows.Forms.LinkLabel linkLabel2;
+        private System.Windows.Forms.LinkLabel lblDokumentMagazynowy;
+        private System.Windows.Forms.LinkLabel lblDokumentHandlowy;
     }
 }

@@ -249,7 +249,7 @@ namespace SprzedazWOkresachTS
           
         }
 
-        private void linkLabel1_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void lblDokumentMagazynowy_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             if (porownGrid.SelectedRows.Count <= 0)
             {
@@ -262,7 +262,7 @@ namespace SprzedazWOkresachTS
             PokazDokumentMagazynowy(porownGrid.SelectedRows[0].Index);
         }
 
-        private void linkLabel2_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
+        private void lblDokumentHandlowy_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
             if (porownGrid.SelectedRows.Count <= 0)
             {

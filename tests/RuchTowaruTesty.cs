@@ -36,8 +36,8 @@ namespace SprzedazWOkresachTS.Tests
             {
                 okno.m_Subiekt = new InsERT.Subiekt();
                 DataGridView grid = Kontrolka<DataGridView>(okno, "porownGrid");
-                LinkLabel magazynowy = Kontrolka<LinkLabel>(okno, "linkLabel1");
-                LinkLabel handlowy = Kontrolka<LinkLabel>(okno, "linkLabel2");
+                LinkLabel magazynowy = Kontrolka<LinkLabel>(okno, "lblDokumentMagazynowy");
+                LinkLabel handlowy = Kontrolka<LinkLabel>(okno, "lblDokumentHandlowy");
 
                 // Row 2 is WZ 1/01/2024 (id 7) of FS 1/01/2024 (id 6); row 0 is PZ 1/01/2024 (id 4).
                 Zaznacz(grid, 2);
