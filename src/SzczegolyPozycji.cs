@@ -46,7 +46,7 @@ namespace SprzedazWOkresachTS
         private System.Windows.Forms.Label lblTytul;
         private System.Windows.Forms.Label lblTytul2;
         private System.Windows.Forms.LinkLabel lblCopy;
-        private Tworsoft.Grid.TworGrid tworGrid1;
+        private Tworsoft.Grid.TworGrid sumaGrid;
 
         /// <summary>
         /// Totals row for the customer view. It uses the same joins and filters as
@@ -190,7 +190,7 @@ namespace SprzedazWOkresachTS
                 porownGrid.DataSource = dt;
 
                 DataTable dtSum = Tworsoft.DBUtils.Sql.TableFromQuery(strCmdSum, _sqlConn);
-                tworGrid1.DataSource = dtSum;
+                sumaGrid.DataSource = dtSum;
 
                 UstawKolumny();
                 UstawTytul();
@@ -257,10 +257,10 @@ namespace SprzedazWOkresachTS
                 porownGrid.Columns[i].DefaultCellStyle.Format = "n2";
             }
 
-            for (int i = 2; i < tworGrid1.Columns.Count; i++)
+            for (int i = 2; i < sumaGrid.Columns.Count; i++)
             {
-                tworGrid1.Columns[i].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
-                tworGrid1.Columns[i].DefaultCellStyle.Format = "n2";
+                sumaGrid.Columns[i].DefaultCellStyle.Alignment = DataGridViewContentAlignment.MiddleRight;
+                sumaGrid.Columns[i].DefaultCellStyle.Format = "n2";
             }
         }
 
@@ -320,13 +320,13 @@ namespace SprzedazWOkresachTS
         /// </summary>
         private void DostosujKolumny()
         {
-            foreach (DataGridViewColumn gridViewColumn in porownGrid.Columns)
+            foreach (DataGridViewColumn kolumna in porownGrid.Columns)
             {
-                foreach (DataGridViewColumn dgvColumn in tworGrid1.Columns)
+                foreach (DataGridViewColumn kolumnaSumy in sumaGrid.Columns)
                 {
-                    if (gridViewColumn.Name == dgvColumn.Name)
+                    if (kolumna.Name == kolumnaSumy.Name)
                     {
-                        dgvColumn.Width = gridViewColumn.Width;
+                        kolumnaSumy.Width = kolumna.Width;
                     }
                 }
             }
@@ -358,9 +358,9 @@ namespace SprzedazWOkresachTS
             this.lblTytul = new System.Windows.Forms.Label();
             this.lblTytul2 = new System.Windows.Forms.Label();
             this.lblCopy = new System.Windows.Forms.LinkLabel();
-            this.tworGrid1 = new Tworsoft.Grid.TworGrid();
+            this.sumaGrid = new Tworsoft.Grid.TworGrid();
             ((System.ComponentModel.ISupportInitialize)(this.porownGrid)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(this.tworGrid1)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.sumaGrid)).BeginInit();
             this.SuspendLayout();
             // 
             // porownGrid
@@ -424,29 +424,29 @@ namespace SprzedazWOkresachTS
             this.lblCopy.Text = "Kopiuj do schowka";
             this.lblCopy.LinkClicked += new System.Windows.Forms.LinkLabelLinkClickedEventHandler(this.lblCopy_LinkClicked);
             // 
-            // tworGrid1
+            // sumaGrid
             // 
-            this.tworGrid1.AllowUserToAddRows = false;
-            this.tworGrid1.AllowUserToDeleteRows = false;
-            this.tworGrid1.AllowUserToResizeColumns = false;
-            this.tworGrid1.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
+            this.sumaGrid.AllowUserToAddRows = false;
+            this.sumaGrid.AllowUserToDeleteRows = false;
+            this.sumaGrid.AllowUserToResizeColumns = false;
+            this.sumaGrid.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)
             | System.Windows.Forms.AnchorStyles.Right)));
-            this.tworGrid1.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
-            this.tworGrid1.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            this.tworGrid1.ColumnHeadersVisible = false;
-            this.tworGrid1.Location = new System.Drawing.Point(12, 346);
-            this.tworGrid1.Name = "tworGrid1";
-            this.tworGrid1.ReadOnly = true;
-            this.tworGrid1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
-            this.tworGrid1.Size = new System.Drawing.Size(721, 33);
-            this.tworGrid1.TabIndex = 33;
+            this.sumaGrid.AutoSizeColumnsMode = System.Windows.Forms.DataGridViewAutoSizeColumnsMode.Fill;
+            this.sumaGrid.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            this.sumaGrid.ColumnHeadersVisible = false;
+            this.sumaGrid.Location = new System.Drawing.Point(12, 346);
+            this.sumaGrid.Name = "sumaGrid";
+            this.sumaGrid.ReadOnly = true;
+            this.sumaGrid.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
+            this.sumaGrid.Size = new System.Drawing.Size(721, 33);
+            this.sumaGrid.TabIndex = 33;
             // 
             // SzczegolyPozycji
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.ClientSize = new System.Drawing.Size(745, 420);
-            this.Controls.Add(this.tworGrid1);
+            this.Controls.Add(this.sumaGrid);
             this.Controls.Add(this.lblCopy);
             this.Controls.Add(this.lblTytul2);
             this.Controls.Add(this.lblTytul);
@@ -457,7 +457,7 @@ namespace SprzedazWOkresachTS
             this.Text = "Szczegóły";
             this.Load += new System.EventHandler(this.SzczegolyPozycji_Load);
             ((System.ComponentModel.ISupportInitialize)(this.porownGrid)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(this.tworGrid1)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.sumaGrid)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }

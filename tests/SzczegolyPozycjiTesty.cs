@@ -28,7 +28,7 @@ namespace SprzedazWOkresachTS.Tests
                 "m_strTypDok=131072,393216", "m_bKorekty=true"))
             {
                 DataGridView grid = Kontrolka<DataGridView>(okno, "porownGrid");
-                DataGridView suma = Kontrolka<DataGridView>(okno, "tworGrid1");
+                DataGridView suma = Kontrolka<DataGridView>(okno, "sumaGrid");
                 // The correction enters with its sign; December's invoice is out of the range.
                 Assert.Equal(new object[] { "FS 1/01/2024", "KFS 1/01/2024", "FS 2/01/2024" }, Kolumna(grid, "Dokument"));
                 Assert.Equal(new decimal[] { 4, -1, 2 }, Kolumna(grid, "Ilość").Select(Liczba));
@@ -54,7 +54,7 @@ namespace SprzedazWOkresachTS.Tests
             using (SzczegolyPozycji okno = Otworz<SzczegolyPozycji>(SzczegolyStyczen, "m_nTypZest=2", "m_nIdKontrahenta=1"))
             {
                 DataGridView grid = Kontrolka<DataGridView>(okno, "porownGrid");
-                DataGridView suma = Kontrolka<DataGridView>(okno, "tworGrid1");
+                DataGridView suma = Kontrolka<DataGridView>(okno, "sumaGrid");
                 // One row for the invoice's three positions: coffee, sugar and free tea.
                 Assert.Equal(new object[] { "FS 1/01/2024" }, Kolumna(grid, "Dokument"));
                 Assert.Equal(new decimal[] { 15, 170, 115, 32.35m }, Razem(suma));
@@ -80,7 +80,7 @@ namespace SprzedazWOkresachTS.Tests
                 // The free tea: net 0, so the margin is 0 in the row and in the total.
                 Assert.Equal(new object[] { "FS 1/01/2024" }, Kolumna(grid, "Dokument"));
                 Assert.Equal(new decimal[] { 0 }, Kolumna(grid, "Marża").Select(Liczba));
-                Assert.Equal(new decimal[] { 1, 0, 0, 5, 0 }, Razem(Kontrolka<DataGridView>(okno, "tworGrid1")));
+                Assert.Equal(new decimal[] { 1, 0, 0, 5, 0 }, Razem(Kontrolka<DataGridView>(okno, "sumaGrid")));
                 Assert.Equal("Alfa Sp. z o.o. Herbata czarna", okno.Text);
                 Assert.Equal("Alfa Sp. z o.o. Herbata czarna, sprzedaż od 2024-01-01 do 2024-01-31, magazyn: Główny", Kontrolka<Label>(okno, "lblTytul").Text);
                 Assert.Equal(", bez korekt", Kontrolka<Label>(okno, "lblTytul2").Text);
@@ -106,7 +106,7 @@ namespace SprzedazWOkresachTS.Tests
             using (SzczegolyPozycji okno = Otworz<SzczegolyPozycji>(SzczegolyStyczen, "m_nTypZest=1", "m_nIdTowaru=1"))
             {
                 DataGridView grid = Kontrolka<DataGridView>(okno, "porownGrid");
-                DataGridView suma = Kontrolka<DataGridView>(okno, "tworGrid1");
+                DataGridView suma = Kontrolka<DataGridView>(okno, "sumaGrid");
                 grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.None;
                 grid.Columns["Ilość"].Width = 137;
                 Assert.Equal(137, suma.Columns["Ilość"].Width);
