@@ -139,7 +139,7 @@ namespace SprzedazWOkresachTS
             // The window caption and the first label both show the product name; the second label
             // shows the range and the warehouse.
             this.Text = m_strTowar;
-            strTitleExt = "Ruch towaru od: " + m_dtDataOd.ToString("yyyy-MM-dd") + " do: " + m_dtDataDo.ToString("yyyy-MM-dd") + ", magazyn: " + m_strMagazyn + "";
+            strTitleExt = "Ruch towaru od: " + m_dtDataOd.ToString("yyyy-MM-dd") + " do: " + m_dtDataDo.ToString("yyyy-MM-dd") + ", magazyn: " + m_strMagazyn;
             lblTytul.Text = m_strTowar;
             lblTytul2.Text = strTitleExt;
         }
@@ -188,10 +188,9 @@ namespace SprzedazWOkresachTS
                 // Every row comes from a stock document, so the cast expects an int here; a null
                 // would throw and land in the catch.
                 var nDokId = (int)porownGrid.Rows[nRowIndex].Cells["DokMagId"].Value;
-                object varDokId = nDokId;
                 // The id is passed boxed as object, as Wczytaj takes a variant, and Wyswietl(true)
                 // opens the document in Subiekt.
-                SuDokument sudok = (SuDokument)m_Subiekt.SuDokumentyManager.Wczytaj(varDokId);
+                SuDokument sudok = (SuDokument)m_Subiekt.SuDokumentyManager.Wczytaj(nDokId);
                 sudok.Wyswietl(true);
             }
             catch (Exception e)
